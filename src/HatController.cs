@@ -12,8 +12,8 @@ public class HatController : MonoBehaviour {
 		Vector3 worldEdge = cam.ScreenToWorldPoint(sceneEdge);
 		
 		float spriteWidth = (renderer.bounds.extents.x);
-		// extents is already half the width. Right edge 8 and extents 1 give maxWidth 7.5.
-		maxWidth = worldEdge.x - spriteWidth/2;
+		// extents is already half the width. Right edge 8 and extents 1 give maxWidth 7.
+		maxWidth = worldEdge.x - spriteWidth;
 
 	}
 	

@@ -85,9 +85,9 @@ public class InGameGUI : MonoBehaviour {
 					Bx > GS4 &&
 					By > GS3)
 				{
-					// This retags the trigger's object, not ballCount[i], and adds one per ball
-					// found inside, so several balls inside can add several points in one call.
-					other.gameObject.tag = "Checked";
+					// Each ball found inside is retagged and counted once, so several balls inside
+					// can add several points in one call.
+					ballCount[i].tag = "Checked";
 					score++;
 				}
 			}
@@ -131,9 +131,9 @@ public class InGameGUI : MonoBehaviour {
 				GUI.Label(new Rect(score2d.x-50, Screen.height-score2d.y-25, 100, 40), score + "/" + levelScore);
 				
 				GUI.skin.label.fontSize = 24;
-				// Level scenes are assumed to start at build index 3, so index 3 reads levStr[0];
-				// another build order shifts or overruns this lookup.
-				GUI.Label(new Rect(Screen.width/2+220, 10, 300, 40), LevelSelectGUI.levStr[Application.loadedLevel-3]);
+				// Level scenes start at build index 3, so index 3 reads levStr[0]; the Tutorial before
+				// them has no entry in levStr and shows its scene name.
+				GUI.Label(new Rect(Screen.width/2+220, 10, 300, 40), Application.loadedLevel < 3 ? Application.loadedLevelName : LevelSelectGUI.levStr[Application.loadedLevel-3]);
 				
 				if(Kinem == true){
 

@@ -42,6 +42,7 @@ public class Spring_Push : MonoBehaviour {
 			float rotation = transform.eulerAngles.z+90;
 			Vector2 rotated = Quaternion.AngleAxis(rotation, Vector3.forward) * Vector3.right;
 			other.gameObject.rigidbody2D.AddForce(rotated * force);
+			impulse = false;
 		}
 	}
 	
