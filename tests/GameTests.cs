@@ -117,7 +117,9 @@ public class GameTests {
 
 	[Fact]
 	public void ZonesKeepBallsInTheGreenOneAndPartsOutOfTheDarkOne () {
-		Play(ToLevel4 + "; click 427 718; move 512 300; click 512 300");
+		string editing = Play(ToLevel4 + "; click 427 718; move 512 300; click 512 300");
+		Assert.Contains("Box \"\" 435.2 76.8 153.6 460.8", editing);
+		Assert.Contains("Box \"\" 51.2 76.8 230.4 230.4", editing);
 		Assert.Null(Find("Plank(Clone)"));
 		Then("move 512 600; click 512 600");
 		Assert.NotNull(Find("Plank(Clone)"));
