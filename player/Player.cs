@@ -144,8 +144,6 @@ public static class Player {
 	static GameObject Ghost (int part) {
 		GameObject g = Body("Ghost_" + Parts[part], part);
 		g.layer = 2;
-		// The bolt's BoltScript comes first, so that it finds the piece under the mouse before
-		// GhostSnap puts a bolt there, which its ray would hit instead.
 		if (part == 5) {g.AddComponent<BoltScript>().tex = new[] {new Sprite {name = "Bolt"}, new Sprite {name = "BoltOn"}};}
 		g.AddComponent<GhostSnap>();
 		g.AddComponent<ZoneControl>();

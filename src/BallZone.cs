@@ -29,10 +29,11 @@ public class BallZone : MonoBehaviour {
 		Texture2D texture = new Texture2D(1, 1);
 		texture.SetPixel(0,0,color);
 		texture.Apply();
-		// This replaces the shared skin's box background, so every later GUI.Box using this skin
-		// gets the same fill.
+		// This replaces the shared skin's box background; the texture is released once the box is
+		// drawn.
 		GUI.skin.box.normal.background = texture;
 		GUI.Box(position, strng);
+		Destroy(texture);
 	}
 
 

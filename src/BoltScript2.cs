@@ -4,7 +4,7 @@ using UnityEngine;
 // script that creates a 2d Hinge joint on target object (PRIVA BAWL PLANK) AT SPAAAWNIG
 public class BoltScript2 : MonoBehaviour {
 
-	private HingeJoint2D hj;
+	public HingeJoint2D hj;
 	public GameObject myObj;
 	float ang;
 	Vector3 pos;

@@ -4,7 +4,7 @@ public class CheckClick : MonoBehaviour {
 
 	private RaycastHit2D hit;
 
-	void FixedUpdate () 
+	void Update () 
 	{
 		// A zero-direction ray only tests the point under the mouse.
 		hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition),Vector2.zero);
@@ -86,6 +86,8 @@ public class CheckClick : MonoBehaviour {
 				}
 				if(gameObject.name == "Bolt(Clone)")
 				{
+					// The hinge on the target goes with the bolt, or it would pin the target in place.
+					Destroy(GetComponent<BoltScript2>().hj);
 					if (Input.GetMouseButtonDown(0))
 					{
 						Instantiate(InGameGUI.objs[5],transform.position,transform.localRotation);

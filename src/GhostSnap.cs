@@ -13,7 +13,7 @@ public class GhostSnap : MonoBehaviour {
 		ghostExists = true;
 	}
 
-	void FixedUpdate () // main function
+	void Update () // main function
 	{
 		if(Input.GetMouseButtonDown(0) || Input.GetMouseButtonDown(1))
 		{// checks against name of the current ghost when you've clicked

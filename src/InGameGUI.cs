@@ -271,8 +271,8 @@ public class InGameGUI : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Makes a new 1x1 texture on every call and assigns it to the shared box skin, so it also
-	/// changes the look of later boxes.
+	/// Makes a new 1x1 texture on every call, assigns it to the shared box skin and releases it
+	/// once the box is drawn.
 	/// </summary>
 	void DrawQuad(Rect position, Color color, string strng) {
         Texture2D texture = new Texture2D(1, 1);
@@ -281,5 +281,6 @@ public class InGameGUI : MonoBehaviour {
 		GUI.skin.box.normal.background = texture;
 		GUI.skin.box.fontSize = 24;
 		GUI.Box(position, strng);
+		Destroy(texture);
     }
 }

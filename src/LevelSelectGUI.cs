@@ -68,5 +68,6 @@ public class LevelSelectGUI : MonoBehaviour {
 		GUI.skin.box.normal.background = texture;
 		GUI.skin.box.fontSize = 24;
 		GUI.Box(position, strng);
+		Destroy(texture);
     }
 }

@@ -153,5 +153,6 @@ public class LevelText : MonoBehaviour {
 		GUI.skin.box.normal.background = texture;
 		GUI.skin.box.fontSize = 24;
 		GUI.Box(position, strng);
+		Destroy(texture);
     }
 }

@@ -39,5 +39,6 @@ public class NoBuild : MonoBehaviour {
         texture.Apply();
 		GUI.skin.box.normal.background = texture;
 		GUI.Box(position, strng);
+		Destroy(texture);
     }
 }

@@ -43,5 +43,6 @@ public class StartScreenGUI : MonoBehaviour {
         texture.Apply();
 		GUI.skin.box.normal.background = texture;
 		GUI.Box(position, strng);
+		Destroy(texture);
     }
 }

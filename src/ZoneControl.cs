@@ -65,10 +65,10 @@ public class ZoneControl : MonoBehaviour {
 		if(ball)
 		{
 			// A ball is not placeable as soon as any edge leaves the ball zone.
-			if(posX - sizeX/2 < Bax || 
-				posX + sizeX/2 > Bbx || 
-				posY - sizeY/2 < Bay ||
-				posY + sizeY/2 > Bby)
+			if(posX - sizeX < Bax || 
+				posX + sizeX > Bbx || 
+				posY - sizeY < Bay ||
+				posY + sizeY > Bby)
 			{
 				placeable = false;
 			}
@@ -81,10 +81,10 @@ public class ZoneControl : MonoBehaviour {
 		{
 			// Other parts are blocked only when fully inside the no-build zone, so partial overlap
 			// still allows placing.
-			if(posX + sizeX/2 < Nbx && 
-				posX - sizeX/2 > Nax && 
-				posY + sizeY/2 < Nby &&
-				posY - sizeY/2 > Nay)
+			if(posX + sizeX < Nbx && 
+				posX - sizeX > Nax && 
+				posY + sizeY < Nby &&
+				posY - sizeY > Nay)
 			{
 				placeable = false;
 			}

@@ -37,9 +37,15 @@ public class GameTests {
 		return Find(name).transform.position;
 	}
 
+	// The texture of the last box drawn is released once the box is drawn.
+	static void AssertBoxTextureReleased () {
+		Assert.True(GUI.skin.box.normal.background == null);
+	}
+
 	[Fact]
 	public void TitleScreenShowsTheTitleAndLeadsToLevelSelectOrQuits () {
 		Assert.Contains("Label \"The Puzzle Machine\"", Play());
+		AssertBoxTextureReleased();
 		Assert.StartsWith("Level_Select", Play("click 512 474"));
 		Play("click 512 564");
 		Assert.True(Engine.quit);
@@ -47,6 +53,8 @@ public class GameTests {
 
 	[Fact]
 	public void LevelSelectLoadsTheChosenSceneWhoseHudShowsItsName () {
+		Play("click 512 474; wait 1");
+		AssertBoxTextureReleased();
 		string level8 = Play("click 512 474; click 332 401; wait 1");
 		Assert.StartsWith("Level8", level8);
 		Assert.Contains("Label \"Level 8\"", level8);
@@ -60,6 +68,7 @@ public class GameTests {
 	[Fact]
 	public void IntrosHideTheHudUntilTheyAreDismissed () {
 		Assert.Contains("Button \"Okay\"", Play("click 512 474; click 512 158; wait 1"));
+		AssertBoxTextureReleased();
 		string second = Then("click 512 638");
 		Assert.Contains("Button \"Let me play already!\"", second);
 		Assert.DoesNotContain("GO!", second);
@@ -113,6 +122,11 @@ public class GameTests {
 		Then("click 427 718; rclick 427 718");
 		Assert.Null(Find("Ghost_Plank(Clone)"));
 		Assert.Equal(3, InGameGUI.counts[2]);
+		// A ball ghost held through a run: the win panel stops the physics steps, and a click still
+		// reaches the ghost.
+		Play(ToLevel4 + "; " + PlaceBall + "; click 757 718; move 567 40; click 567 40; wait 60; rclick 567 40");
+		Assert.Null(Find("Ghost_Ball(Clone)"));
+		Assert.Equal(2, InGameGUI.counts[4]);
 	}
 
 	[Fact]
@@ -120,6 +134,10 @@ public class GameTests {
 		string editing = Play(ToLevel4 + "; click 427 718; move 512 300; click 512 300");
 		Assert.Contains("Box \"\" 435.2 76.8 153.6 460.8", editing);
 		Assert.Contains("Box \"\" 51.2 76.8 230.4 230.4", editing);
+		AssertBoxTextureReleased();
+		UnityEngine.Object.Destroy(Find("BallZone"));
+		Then("wait 2");
+		AssertBoxTextureReleased();
 		Assert.Null(Find("Plank(Clone)"));
 		Then("move 512 600; click 512 600");
 		Assert.NotNull(Find("Plank(Clone)"));
@@ -140,6 +158,10 @@ public class GameTests {
 		Assert.Equal(3, InGameGUI.counts[4]);
 		Assert.Null(Find(HalfPlank));
 		Assert.Equal(3, InGameGUI.counts[0]);
+		// The frame after Modify has no physics step, and a click still reaches the piece.
+		Play(ToLevel4 + "; click 427 718; move 300 400; click 300 400; " + PlaceBall + "; click 567 40; wait 60; click 512 329; rclick 300 400");
+		Assert.Null(Find("Plank(Clone)"));
+		Assert.Equal(3, InGameGUI.counts[2]);
 	}
 
 	[Fact]
@@ -165,6 +187,8 @@ public class GameTests {
 		Then("wait 1");
 		Assert.Null(Find("Bolt(Clone)"));
 		Assert.Equal(3, InGameGUI.counts[5]);
+		Play(ToLevel4 + "; click 427 718; move 300 400; click 300 400; click 922 718; move 330 400; click 330 400; rclick 330 400");
+		Assert.Null(Find("Plank(Clone)").GetComponent<HingeJoint2D>());
 	}
 
 	[Fact]
@@ -195,6 +219,7 @@ public class GameTests {
 	public void ABallInTheGoalWinsAndThePanelLeadsOn () {
 		string won = Play(ToLevel4 + "; " + PlaceBall + "; click 567 40; wait 60");
 		foreach (string button in new[] {"Modify", "Next Level", "Level Select", "Replay Level"}) {Assert.Contains("Button \"" + button + "\"", won);}
+		AssertBoxTextureReleased();
 		float y = At(Ball).y;
 		Then("wait 5");
 		Assert.Equal(y, At(Ball).y);
@@ -252,7 +277,7 @@ public class GameTests {
 
 	[Fact]
 	public void WallDestroysGhostsButLetsHalfPlanksAndBallsPass () {
-		Play(ToLevel4 + "; click 427 718; move 934 576");
+		Play(ToLevel4 + "; click 427 718; move 934 576; wait 1");
 		Assert.Null(Find("Ghost_Plank(Clone)"));
 		Assert.Equal(3, InGameGUI.counts[2]);
 		Then("click 97 718; move 934 400; click 934 400; click 567 40; wait 60");

@@ -39,8 +39,11 @@ namespace UnityEngine {
 			return copy;
 		}
 
+		// A game object leaves the scene at the frame's end; a component or texture goes at once.
 		public static void Destroy (Object obj) {
-			Engine.destroyed.Add((GameObject)obj);
+			if (obj is GameObject g) {Engine.destroyed.Add(g); return;}
+			obj.destroyed = true;
+			if (obj is Component c) {c.gameObject.components.Remove(c);}
 		}
 	}
 
@@ -87,7 +90,7 @@ namespace UnityEngine {
 		public GameObject gameObject { get; internal set; }
 		internal bool started;
 
-		internal override bool Gone { get { return gameObject.destroyed; } }
+		internal override bool Gone { get { return destroyed || gameObject.destroyed; } }
 
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
