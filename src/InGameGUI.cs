@@ -173,7 +173,7 @@ public class InGameGUI : MonoBehaviour {
 					}
 					
 					if(GUI.Button(new Rect(center-150, 10, 100, 30), "Level Select")){
-						Kinem = true;;
+						Kinem = true;
 						Application.LoadLevel("Level_Select");
 					}
 				}
@@ -223,7 +223,7 @@ public class InGameGUI : MonoBehaviour {
 					}
 					
 					if(GUI.Button(new Rect(center-40, Screen.height/2-10, 180, 50), "Level Select")){
-						Kinem = true;;
+						Kinem = true;
 						Application.LoadLevel("Level_Select");
 					}
 					
