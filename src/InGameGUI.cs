@@ -158,8 +158,8 @@ public class InGameGUI : MonoBehaviour {
                             {
                                 if (counts[i] > 0 && GhostSnap.ghostExists == false)
                                 {
-                                    GameObject temping = Instantiate(objs[i], cam.ScreenToWorldPoint(Input.mousePosition), Quaternion.identity) as GameObject;
-                                    temping.gameObject.transform.localScale -= new Vector3(0, .5f, 0);
+                                    GameObject springGhost = Instantiate(objs[i], cam.ScreenToWorldPoint(Input.mousePosition), Quaternion.identity) as GameObject;
+                                    springGhost.transform.localScale -= new Vector3(0, .5f, 0);
                                     counts[i]--;
                                 }
                             }
