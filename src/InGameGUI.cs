@@ -72,18 +72,18 @@ public class InGameGUI : MonoBehaviour {
 				
 				// The goal bounds are shrunk by half a ball's extent on each side, so a ball must
 				// sit well inside the goal to count.
-				float GS1 = this.gameObject.transform.position.y + goalHeight - ballHeight/2;
-				float GS2 = this.gameObject.transform.position.x + goalWidth - ballWidth/2;
-				float GS3 = this.gameObject.transform.position.y - goalHeight + ballHeight/2;
-				float GS4 = this.gameObject.transform.position.x - goalWidth + ballWidth/2;
+				float goalTop = this.gameObject.transform.position.y + goalHeight - ballHeight/2;
+				float goalRight = this.gameObject.transform.position.x + goalWidth - ballWidth/2;
+				float goalBottom = this.gameObject.transform.position.y - goalHeight + ballHeight/2;
+				float goalLeft = this.gameObject.transform.position.x - goalWidth + ballWidth/2;
 				
-				float Bx = ballCount[i].transform.position.x;
-				float By = ballCount[i].transform.position.y;
+				float ballX = ballCount[i].transform.position.x;
+				float ballY = ballCount[i].transform.position.y;
 				
-				if(Bx < GS2 && 
-					By < GS1 && 
-					Bx > GS4 &&
-					By > GS3)
+				if(ballX < goalRight && 
+					ballY < goalTop && 
+					ballX > goalLeft &&
+					ballY > goalBottom)
 				{
 					// Each ball found inside is retagged and counted once, so several balls inside
 					// can add several points in one call.
