@@ -41,9 +41,9 @@ public class InGameGUI : MonoBehaviour {
 	
 	private int center;
 	
-	private GameObject[] ballCount;
+	private GameObject[] balls;
 	
-	private GameObject[] checkFixed;
+	private GameObject[] checkedBalls;
 	
 	void Start () {
 		cam = Camera.main;
@@ -61,11 +61,11 @@ public class InGameGUI : MonoBehaviour {
 		// ball already counted is not counted again.
 		if(Kinem==false && other.gameObject.tag=="Ball")
 		{
-			ballCount = GameObject.FindGameObjectsWithTag("Ball");
-			for(int i = 0; i <= ballCount.Length-1; i++)
+			balls = GameObject.FindGameObjectsWithTag("Ball");
+			for(int i = 0; i <= balls.Length-1; i++)
 			{
-				float ballWidth = ballCount[i].renderer.bounds.extents.x;
-				float ballHeight = ballCount[i].renderer.bounds.extents.y;
+				float ballWidth = balls[i].renderer.bounds.extents.x;
+				float ballHeight = balls[i].renderer.bounds.extents.y;
 				
 				float goalWidth = this.gameObject.renderer.bounds.extents.x;
 				float goalHeight = this.gameObject.renderer.bounds.extents.y;
@@ -77,8 +77,8 @@ public class InGameGUI : MonoBehaviour {
 				float goalBottom = this.gameObject.transform.position.y - goalHeight + ballHeight/2;
 				float goalLeft = this.gameObject.transform.position.x - goalWidth + ballWidth/2;
 				
-				float ballX = ballCount[i].transform.position.x;
-				float ballY = ballCount[i].transform.position.y;
+				float ballX = balls[i].transform.position.x;
+				float ballY = balls[i].transform.position.y;
 				
 				if(ballX < goalRight && 
 					ballY < goalTop && 
@@ -87,7 +87,7 @@ public class InGameGUI : MonoBehaviour {
 				{
 					// Each ball found inside is retagged and counted once, so several balls inside
 					// can add several points in one call.
-					ballCount[i].tag = "Checked";
+					balls[i].tag = "Checked";
 					score++;
 				}
 			}
@@ -184,10 +184,10 @@ public class InGameGUI : MonoBehaviour {
 					Kinem = true;
 					score = 0;
 					
-					checkFixed = GameObject.FindGameObjectsWithTag("Checked");
-					for(int i = 0; i <= checkFixed.Length-1; i++)
+					checkedBalls = GameObject.FindGameObjectsWithTag("Checked");
+					for(int i = 0; i <= checkedBalls.Length-1; i++)
 					{
-						checkFixed[i].tag = "Ball";
+						checkedBalls[i].tag = "Ball";
 					}
 				}
 				
@@ -213,10 +213,10 @@ public class InGameGUI : MonoBehaviour {
 						Kinem = true;
 						score = 0;
 						
-						checkFixed = GameObject.FindGameObjectsWithTag("Checked");
-						for(int i = 0; i <= checkFixed.Length-1; i++)
+						checkedBalls = GameObject.FindGameObjectsWithTag("Checked");
+						for(int i = 0; i <= checkedBalls.Length-1; i++)
 						{
-							checkFixed[i].tag = "Ball";
+							checkedBalls[i].tag = "Ball";
 						}
 						
 						levelOver = false;
@@ -238,10 +238,10 @@ public class InGameGUI : MonoBehaviour {
 						Kinem = true;
 						score = 0;
 						
-						checkFixed = GameObject.FindGameObjectsWithTag("Checked");
-						for(int i = 0; i <= checkFixed.Length-1; i++)
+						checkedBalls = GameObject.FindGameObjectsWithTag("Checked");
+						for(int i = 0; i <= checkedBalls.Length-1; i++)
 						{
-							checkFixed[i].tag = "Ball";
+							checkedBalls[i].tag = "Ball";
 						}
 						
 						levelOver = false;
