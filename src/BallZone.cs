@@ -18,9 +18,9 @@ public class BallZone : MonoBehaviour {
 			// of the screen, while screen points count up from the bottom.
 			nmA = new Vector3(posb.x, -transform.position.y,10f);
 			nmA = cam.WorldToScreenPoint(nmA);
-			GameObject ballzint = GameObject.Find("BallZoneMarkerB");
-			posb = ballzint.transform.position;
-			nmB = new Vector3(posb.x, -ballzint.transform.position.y,10f);
+			GameObject markerB = GameObject.Find("BallZoneMarkerB");
+			posb = markerB.transform.position;
+			nmB = new Vector3(posb.x, -markerB.transform.position.y,10f);
 			nmB = cam.WorldToScreenPoint(nmB);
 			if(InGameGUI.Kinem) {DrawQuad(new Rect(nmA.x,nmA.y,nmB.x-nmA.x,nmB.y-nmA.y), new Color(0, 0.5f, 0, 0.2f), string.Empty);}
 		}
